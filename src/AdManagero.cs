@@ -49,7 +49,7 @@ public class AdManagero : MonoBehaviour
     /// JSON数据解析
     /// </summary>
     /// <param name="msg"></param>
-    public void AndoridCallUnity(string msg)
+    public void AndroidCallUnity(string msg)
     {
         // A JSON without a "function" key leaves the field null, and a null switch value falls to
         // default.
@@ -153,7 +153,7 @@ public class AdManagero : MonoBehaviour
         switch (AdVideo)
         {
             case 1:
-                
+                WeaponManager.Instanecs.Get1000();
                 break;
             default:
                 break;

@@ -8,7 +8,6 @@ public class ErrorManager
 
     public void ShowErrorMessage(string message)
     {
-        
-        
+        Debug.LogError(message);
     }
 }

@@ -212,9 +212,9 @@ public class GameManager : Singleton<GameManager>
     {
         Game_Completed();
         WLSDKManager.Instance.ShowInterstitial(Constants.INTERTSTIAL_AD_POSTION_SUCCESS,null);
-        // Cash is added only while the saved level is before the last mission of the map.
+        // Cash is added only while the current mission is before the last mission of the map.
         // Otherwise a map is unlocked instead.
-        if (SaveManager.Instance.state.currentLevel < levelObject.levels[currentMap].missionList.missions.Count-1)
+        if (currentMission < levelObject.levels[currentMap].missionList.missions.Count-1)
         {
             // Unlocks only when the furthest unlocked mission is completed, so replaying earlier
             // missions does not advance progress.
