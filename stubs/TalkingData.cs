@@ -30,16 +30,9 @@ public static class TalkingDataGA
 
 public class TDGAAccount
 {
-    private readonly string accountId;
-
-    private TDGAAccount(string accountId)
-    {
-        this.accountId = accountId;
-    }
-
     public static TDGAAccount SetAccount(string accountId)
     {
         Debug.Log("TalkingData: account " + accountId);
-        return new TDGAAccount(accountId);
+        return new TDGAAccount();
     }
 }

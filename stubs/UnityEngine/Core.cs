@@ -30,7 +30,7 @@ namespace UnityEngine
     public static class Input
     {
         internal static KeyCode pressed;
-        public static bool GetKeyDown(KeyCode key) => key != KeyCode.None && key == pressed;
+        public static bool GetKeyDown(KeyCode key) => key == pressed;
     }
 
     public enum RuntimePlatform { LinuxEditor, Android }

@@ -73,11 +73,7 @@ namespace UnityEngine
             }
             foreach (Coroutine coroutine in coroutines.ToArray())
             {
-                if (coroutine.owner == null)
-                {
-                    coroutines.Remove(coroutine);
-                }
-                else if (frame > coroutine.frame && time >= coroutine.resumeAt)
+                if (frame > coroutine.frame && time >= coroutine.resumeAt)
                 {
                     Step(coroutine);
                 }
@@ -116,6 +112,7 @@ namespace UnityEngine
         {
             GameObject[] old = objects.ToArray();
             objects.Clear();
+            // Coroutines end with the scene whose behaviours run them.
             coroutines.Clear();
             foreach (GameObject go in old)
             {
@@ -181,9 +178,9 @@ namespace UnityEngine
         }
 
         // Runs to the first yield at once, as Unity does.
-        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
+        internal static Coroutine StartCoroutine(IEnumerator routine)
         {
-            Coroutine coroutine = new Coroutine { owner = owner, routine = routine };
+            Coroutine coroutine = new Coroutine { routine = routine };
             coroutines.Add(coroutine);
             Step(coroutine);
             return coroutine;

@@ -68,7 +68,7 @@ namespace UnityEngine
 
     public class MonoBehaviour : Component
     {
-        public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
+        public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(routine);
     }
 
     public class ScriptableObject : Object
@@ -155,7 +155,6 @@ namespace UnityEngine
 
     public sealed class Coroutine
     {
-        internal MonoBehaviour owner;
         internal IEnumerator routine;
         internal int frame;
         internal float resumeAt;
