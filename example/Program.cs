@@ -79,6 +79,15 @@ public static class MissionScene
         }
     }
 
+    /// <summary>
+    /// The Android Back key, down for one frame.
+    /// </summary>
+    public static void PressBack()
+    {
+        Engine.PressKey(KeyCode.Escape);
+        Engine.Frame(0.1f);
+    }
+
     public static void Show()
     {
         foreach (GameObject go in SceneManager.GetActiveScene().GetRootGameObjects())
@@ -127,8 +136,7 @@ public static class Program
             }
             else if (command == "key" && words.Length == 2 && words[1] == "escape")
             {
-                Engine.PressKey(KeyCode.Escape);
-                Engine.Frame(0.1f);
+                MissionScene.PressBack();
             }
             else if (command == "show")
             {

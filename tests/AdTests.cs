@@ -70,12 +70,10 @@ public class AdTests : SceneTest
     [Fact]
     public void BackKeyExitsOnAndroidOnlyAndQuittingResetsSave()
     {
-        Engine.PressKey(KeyCode.Escape);
-        Engine.Frame(0.1f);
+        MissionScene.PressBack();
         Assert.Equal(2, Count(Java + "exitGame()"));
         Application.platform = RuntimePlatform.LinuxEditor;
-        Engine.PressKey(KeyCode.Escape);
-        Engine.Frame(0.1f);
+        MissionScene.PressBack();
         Assert.Equal(2, Count(Java + "exitGame()"));
 
         PlayerPrefs.SetInt("Save", 1);

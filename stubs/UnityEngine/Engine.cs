@@ -78,19 +78,26 @@ namespace UnityEngine
                     Step(coroutine);
                 }
             }
-            if (loading != null && loading.progress < 0.9f)
+            if (loading != null)
             {
-                loading.progress = Math.Min(0.9f, loading.progress + 0.3f);
-            }
-            else if (loading != null)
-            {
-                AsyncOperation done = loading;
-                loading = null;
-                Load(done.sceneIndex);
-                done.progress = 1;
-                done.isDone = true;
+                StepLoading();
             }
             Input.pressed = KeyCode.None;
+        }
+
+        // Progress climbs to 0.9; the next frame the scene is built again and the load is done.
+        static void StepLoading()
+        {
+            if (loading.progress < 0.9f)
+            {
+                loading.progress = Math.Min(0.9f, loading.progress + 0.3f);
+                return;
+            }
+            AsyncOperation done = loading;
+            loading = null;
+            Load(done.sceneIndex);
+            done.progress = 1;
+            done.isDone = true;
         }
 
         // Every object of the scene is built first, then Awake and OnEnable run.
@@ -172,9 +179,14 @@ namespace UnityEngine
             }
             catch (TargetInvocationException e)
             {
-                Debug.Write(LogType.Exception, e.InnerException.GetType().Name + ": " + e.InnerException.Message, e.InnerException.StackTrace);
+                LogException(e.InnerException);
             }
             return true;
+        }
+
+        static void LogException(Exception e)
+        {
+            Debug.Write(LogType.Exception, e.GetType().Name + ": " + e.Message, e.StackTrace);
         }
 
         // Runs to the first yield at once, as Unity does.
@@ -195,7 +207,7 @@ namespace UnityEngine
             }
             catch (Exception e)
             {
-                Debug.Write(LogType.Exception, e.GetType().Name + ": " + e.Message, e.StackTrace);
+                LogException(e);
             }
             if (!more)
             {
