@@ -83,7 +83,7 @@ public class AdManagero : MonoBehaviour
     /// </summary>
     public void requestPermission()
     {
-        AdHandler.CallStatic("requestPermission", "物体名字", "AndroidCallUnity");
+        AdHandler.CallStatic("requestPermission", gameObject.name, "AndroidCallUnity");
     }
     #endregion
 

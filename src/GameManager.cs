@@ -275,7 +275,7 @@ public class GameManager : Singleton<GameManager>
         isGamePaused = true;
         CompletedPanel.gameObject.SetActive(true);
         In_GamePanel.gameObject.SetActive(false);
-         WLSDKManager.Instance.ShowFullReward(Constants.INTERTSTIAL_AD_POSTION_SUCCESS, null);
+         WLSDKManager.Instance.ShowFullReward(Constants.REWARDFULL_ShowGameWin, null);
     }
 
     public void NextMission()

@@ -110,7 +110,7 @@ public class AdTests : SceneTest
         ads.Login();
         ads.GameQuit();
         ads.CallAdShop();
-        foreach (string call in new[] { "requestPermission(物体名字, AndroidCallUnity)", "showBannerAd(b)", "showInterstitialAd(i)", "showRewardAd(r)", "login()", "exitGame()", "showInterstitialAd(YOUR_INTERSTITIAL_AD_ID_BUY)" })
+        foreach (string call in new[] { "requestPermission(AdManagero, AndroidCallUnity)", "showBannerAd(b)", "showInterstitialAd(i)", "showRewardAd(r)", "login()", "exitGame()", "showInterstitialAd(YOUR_INTERSTITIAL_AD_ID_BUY)" })
         {
             Assert.Contains(Java + call, log);
         }

@@ -70,7 +70,7 @@ public class MissionTests : SceneTest
     {
         Send("GameManager", "LevelCompleted");
         Assert.True(Active("CompletedPanel") && !Active("In_GamePanel"));
-        Assert.Contains(Java + "fullRewardAd(YOUR_SUCCESS_INTERSTITIAL_ID)", log);
+        Assert.Contains(Java + "fullRewardAd(YOUR_GAME_WIN_FULL_REWARD_ID)", log);
         Assert.Contains(Java + "showInterstitialAd(YOUR_SUCCESS_INTERSTITIAL_ID)", log);
 
         Reload();
