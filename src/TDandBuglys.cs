@@ -13,16 +13,16 @@ public class TDandBuglys : MonoBehaviour
     {
         // The current activity is taken from UnityPlayer because the WLTools helpers need it to
         // read the TalkingData id and channel.
-        AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+        AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
 
         AndroidJavaClass jc_WLTools = new AndroidJavaClass("com.iwolong.ads.utils.WLTools");
 
-        AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
-        string temp = jc_WLTools.CallStatic<string>("getTdid", new object[] { jo } );
-        string temp2 = jc_WLTools.CallStatic<string>("getTdChannel", new object[] { jo } );
+        AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
+        string tdId = jc_WLTools.CallStatic<string>("getTdid", new object[] { currentActivity } );
+        string tdChannel = jc_WLTools.CallStatic<string>("getTdChannel", new object[] { currentActivity } );
         // TalkingData is started before SetAccount, because SetAccount uses the device id that
         // TalkingData provides.
-        TalkingDataGA.OnStart(temp, temp2);
+        TalkingDataGA.OnStart(tdId, tdChannel);
 
         account = TDGAAccount.SetAccount(TalkingDataGA.GetDeviceId());
         BuglyAgent.PrintLog(LogSeverity.LogInfo, "火柴人一挑三");
