@@ -2,8 +2,8 @@ using UnityEngine;
 
 public class BannerCall : MonoBehaviour
 {
-    private float t1;
-    private float t2;
+    private float lastRefreshTime;
+    private float elapsedTime;
     // Start is called before the first frame update
     void Start()
     {
@@ -15,11 +15,11 @@ public class BannerCall : MonoBehaviour
     public void Update()
     {
 
-        t2 += Time.deltaTime;//累计时间
+        elapsedTime += Time.deltaTime;//累计时间
         // Refreshes come at least 10 scaled seconds apart, and timeScale 0 stops the count.
-        if (t2 - t1 >= 10)
+        if (elapsedTime - lastRefreshTime >= 10)
         {
-            t1 = t2;
+            lastRefreshTime = elapsedTime;
             WLSDKManager.Instance.ShowBanner("YOUR_BANNER_AD_UNIT_ID", null);
         }
 
