@@ -57,8 +57,6 @@ public class AdManagero : MonoBehaviour
 
 
         string function = aDclass.function;
-        string message = aDclass.message;
-        string positionID = aDclass.position;
         // Only onReward triggers any handling. Success and failure messages are accepted and
         // ignored.
         switch (function)
